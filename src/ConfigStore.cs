@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+using Nini.Config;
+
+namespace VFDConfig
+{
+    public class ConfigStore
+    {
+        private static RegistryConfigSource source;
+        private ConfigStore()
+        {
+        }
+        public static IConfig GetConfig( string name )
+        {
+            // Call only after Init has run, or source is null.
+            return source.Configs[ name ];
+        }
+
+        public static bool Init()
+        {
+            source = new RegistryConfigSource();
+            try {
+                // The mapping fails with ArgumentException when the key is absent, and Init then
+                // returns false, leaving source unmapped.
+                source.AddMapping( Microsoft.Win32.Registry.CurrentUser,
+                                @"Software\FrontView for Windows MCE",
+                                RegistryRecurse.Flattened );
+            } catch (ArgumentException) {
+                return false;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using VFDConfig.Macro;
+
+namespace VFDConfig.Session
+{
+    /// <summary>
+    /// Front-panel settings for DVD playback, read from the "DVD" config section.
+    /// </summary>
+    public class SessionDVD:SessionBase
+    {
+        public SessionDVD()
+        {
+            ConfigSection = "DVD";
+            SessionType = SessionTypes.DVD;
+            GlobalName = "DVD Movie";
+
+            // Only the media name and track number have default text; a null default means the
+            // macro starts with no value.
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaName%"], "DVD Movie"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackNumber%"], "1"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackTime%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
+        }
+
+    }
+}
