@@ -12,8 +12,13 @@ namespace VFDConfig
         }
         public static IConfig GetConfig( string name )
         {
-            // Call only after Init has run, or source is null.
-            return source.Configs[ name ];
+            // Call only after Init has run, or source is null. Like a registry key, a section is
+            // found whatever the case of its name (Mono's registry keeps key names lower-cased).
+            foreach (IConfig config in source.Configs) {
+                if (String.Compare( config.Name, name, true ) == 0)
+                    return config;
+            }
+            return null;
         }
 
         public static bool Init()
