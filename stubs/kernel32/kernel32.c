@@ -28,18 +28,15 @@ void *CreateEvent(void *attributes, int manualReset, int initialState, const cha
 {
     char path[512], semName[512];
     event_t *event;
-    int created, err;
+    int lock, created, err;
 
     snprintf(path, sizeof path, "/tmp/kernel32-event-%s", name);
     snprintf(semName, sizeof semName, "/kernel32-event-%s", name);
-    event = malloc(sizeof *event);
-    event->lock = open(path, O_RDWR | O_CREAT, 0666);
-    if (event->lock < 0) {
-        err = errno;
-        free(event);
-        errno = err;
+    lock = open(path, O_RDWR | O_CREAT, 0666);
+    if (lock < 0)
         return NULL;
-    }
+    event = malloc(sizeof *event);
+    event->lock = lock;
     created = flock(event->lock, LOCK_EX | LOCK_NB) == 0;
     if (created) {
         /* Nobody else holds the event: drop what a dead holder left behind. */
