@@ -28,7 +28,7 @@ namespace VFDConfig
                 // The mapping fails with ArgumentException when the key is absent, and Init then
                 // returns false, leaving source unmapped.
                 source.AddMapping( Microsoft.Win32.Registry.CurrentUser,
-                                @"Software\FrontView for Windows MCE",
+                                Registry_h.REG_ROOT,
                                 RegistryRecurse.Flattened );
             } catch (ArgumentException) {
                 return false;
