@@ -9,16 +9,16 @@ namespace VFDConfig.Session
     {
         public SessionDVD()
         {
-            ConfigSection = "DVD";
+            ConfigSection = Registry_h.REG_SESSION_DVD;
             SessionType = SessionTypes.DVD;
             GlobalName = "DVD Movie";
 
             // Only the media name and track number have default text; a null default means the
             // macro starts with no value.
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaName%"], "DVD Movie"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackNumber%"], "1"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackTime%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_MEDIANAME], "DVD Movie"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKNUM], "1"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKTIME], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSPORT], null));
         }
 
     }

@@ -14,21 +14,21 @@ namespace VFDConfig.Session
             //
             // Set some basic properties
             //
-            ConfigSection = "Music";
+            ConfigSection = Registry_h.REG_SESSION_MUSIC;
             SessionType = SessionTypes.Music;
             GlobalName = "My Music";
 
             //
             // Add the macros that supported in this session
             //
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%artistName%"], "Unknown Artist"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackName%"], "CD Track"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackNumber%"], "1"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_ARTISTNAME], "Unknown Artist"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKNAME], "CD Track"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKNUM], "1"));
             // Time, duration, track count and transport come from playback and get no default.
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackTime%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackDuration%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%totalTracks%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKTIME], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKDURATION], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TOTALTRACKS], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSPORT], null));
 	    }
     }
 }

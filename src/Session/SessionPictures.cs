@@ -9,13 +9,13 @@ namespace VFDConfig.Session
     {
         public SessionPictures()
         {
-            ConfigSection = "Pictures";
+            ConfigSection = Registry_h.REG_SESSION_PHOTOS;
             SessionType = SessionTypes.Pictures;
             GlobalName = "My Pictures";
 
             // Only the current picture name has default text.
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%currentPicture%"], "Photo"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transitionTime%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_CURRENTPIC], "Photo"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSTIME], null));
 	    }
     }
 }

@@ -9,13 +9,13 @@ namespace VFDConfig.Session
     {
         public SessionRadio()
         {
-            ConfigSection = "Radio";
+            ConfigSection = Registry_h.REG_SESSION_RADIO;
             SessionType = SessionTypes.Radio;
             GlobalName = "Radio";
 
             // The frequency macro falls back to "Unknown Station".
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%radioFrequency%"], "Unknown Station"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_RADIOFREQ], "Unknown Station"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSPORT], null));
         }
     }
 }

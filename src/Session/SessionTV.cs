@@ -9,17 +9,17 @@ namespace VFDConfig.Session
     {
         public SessionTV()
         {
-            ConfigSection = "TV";
+            ConfigSection = Registry_h.REG_SESSION_TV;
             SessionType = SessionTypes.TV;
             GlobalName = "Live TV";
 
             // Of the five macros, only the media name has a default text, "Unknown"; the rest
             // start null.
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaName%"], "Unknown"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaTime%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackTime%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackNumber%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_MEDIANAME], "Unknown"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_MEDIATIME], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSPORT], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKTIME], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKNUM], null));
         }
     }
 }

@@ -9,15 +9,15 @@ namespace VFDConfig.Session
     {
         public SessionVideos()
         {
-            ConfigSection = "Videos";
+            ConfigSection = Registry_h.REG_SESSION_VIDEO;
             SessionType = SessionTypes.Videos;
             GlobalName = "My Videos";
 
             // Only the media name has a default; the time and transport macros start null.
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaName%"], "Video"));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%mediaTime%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%transport%"], null));
-            SessionMacros.Add(new SessionMacro(MacroManager.Macros["%trackTime%"], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_MEDIANAME], "Video"));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_MEDIATIME], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRANSPORT], null));
+            SessionMacros.Add(new SessionMacro(MacroManager.Macros[Registry_h.SESSION_VAL_TRACKTIME], null));
         }
     }
 }
