@@ -27,7 +27,7 @@ namespace VFDConfig
         /// Creates and triggers the event handle specified.
         /// </summary>
         /// <param name="eventName">Name of the event to run.</param>
-        /// <returns>Returned standard.</returns>
+        /// <returns>CreateEvent's last error code, marked when no driver listens, or an error text.</returns>
         public static string RunEvent(string eventName)
         {
             string result;

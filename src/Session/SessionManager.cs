@@ -124,7 +124,6 @@ namespace VFDConfig.Session
         public static void WriteToStore()
         {
             SessionGlobal.WriteToStore();
-            SessionGlobal.WriteToStore();
             SessionCallerId.WriteToStore();
             SessionCD.WriteToStore();
             SessionDVD.WriteToStore();
@@ -244,7 +243,7 @@ namespace VFDConfig.Session
     {
         private SessionTypes _SessionType;
         private string _GlobalName;        
-        private ArrayList _TextLines = new ArrayList(); // Of Type SessionLine
+        private ArrayList _TextLines = new ArrayList(); // Of type string
         private string _ConfigSection = string.Empty;
         private SessionMacroCollection _SessionMacros = new SessionMacroCollection();
 
